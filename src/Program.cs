@@ -1,0 +1,17 @@
+using System;
+using System.Windows.Forms;
+
+namespace CSMDown
+{
+	static class Program
+	{
+		/// <summary>
+		/// アプリケーションのメイン エントリ ポイントです。
+		/// </summary>
+		[STAThread]
+		static void Main()
+		{
+			Application.Run(new CSMDown());
+		}
+	}
+}
