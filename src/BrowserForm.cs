@@ -1,4 +1,3 @@
-using System;
 using System.Windows.Forms;
 
 namespace CSMDown
@@ -15,7 +14,6 @@ namespace CSMDown
 			m_webBrowser = new System.Windows.Forms.WebBrowser();
 			m_webBrowser.Dock = DockStyle.Fill;
 			this.Controls.Add(m_webBrowser);
-			this.Text = "ブラウザ";
 		}
 
 		public void Navigate(string url)

@@ -21,7 +21,10 @@ namespace CSMDown.Tests
 			Get<CheckBox>("onlyLinkCheckBox").Checked = false;
 		}
 
-		private void OpenWatching(string seconds)
+		/// <summary>
+		/// 見ながらDL で三枚の画像のページを読み始め、一枚目が保存されるまで待つ
+		/// </summary>
+		private string StartWatching(string seconds)
 		{
 			OpenDownloadingAll();
 			Get<CheckBox>("DLWaitCheckBox").Checked = true;
@@ -31,6 +34,10 @@ namespace CSMDown.Tests
 			m_site.Image("a.png", 400, 300);
 			m_site.Image("b.png", 400, 300);
 			m_site.Image("c.png", 400, 300);
+			string folder = NewFolder();
+			Start(m_site.Root + "index.html", folder);
+			PumpUntil(() => File.Exists(Path.Combine(folder, "a.png")));
+			return folder;
 		}
 
 		[Fact]
@@ -279,10 +286,7 @@ namespace CSMDown.Tests
 		[Fact]
 		public void SiteInterruptWithoutConfirmationSkipsTheRestOfThePage()
 		{
-			OpenWatching("2");
-			string folder = NewFolder();
-			Start(m_site.Root + "index.html", folder);
-			PumpUntil(() => File.Exists(Path.Combine(folder, "a.png")));
+			string folder = StartWatching("2");
 
 			Click("InterruptDLButton");
 
@@ -293,10 +297,7 @@ namespace CSMDown.Tests
 		[Fact]
 		public void CancelAsksBeforeEndingTheCrawlAndClosingWaitsForIt()
 		{
-			OpenWatching("2");
-			string folder = NewFolder();
-			Start(m_site.Root + "index.html", folder);
-			PumpUntil(() => File.Exists(Path.Combine(folder, "a.png")));
+			string folder = StartWatching("2");
 
 			using (Dialogs dialogs = new Dialogs().Press("OK"))
 			{
@@ -322,10 +323,7 @@ namespace CSMDown.Tests
 		[Fact]
 		public void BrowserButtonOpensOneBrowserWindowWhileTheCrawlGoesOn()
 		{
-			OpenWatching("1");
-			string folder = NewFolder();
-			Start(m_site.Root + "index.html", folder);
-			PumpUntil(() => File.Exists(Path.Combine(folder, "a.png")));
+			string folder = StartWatching("1");
 
 			Click("ViewBrowser");
 			Click("ViewBrowser");

@@ -1,6 +1,5 @@
 // HTMLParser ライブラリの代わり (stand-in): CSMDown が呼ぶメンバだけを持つ。
 // パースは NuGet パッケージ HtmlAgilityPack が行う。
-using System;
 using System.Collections.Generic;
 using HtmlAgilityPack;
 
