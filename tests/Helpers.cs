@@ -96,14 +96,18 @@ namespace CSMDown.Tests
 		protected string[] Saved(string folder)
 		{
 			return Directory.GetFiles(folder, "*", SearchOption.AllDirectories)
-				.Select(p => p.Substring(folder.Length + 1).Replace('\\', '/')).OrderBy(p => p).ToArray();
+				.Select(p => p.Substring(folder.Length + 1).Replace('\\', '/')).OrderBy(p => p, StringComparer.Ordinal).ToArray();
 		}
 
 		public virtual void Dispose()
 		{
 			if (m_form != null && !m_form.IsDisposed)
 			{
-				m_form.Close();
+				// 失敗したテストが処理中のまま終わっても、閉じられない旨の表示で止まらない
+				using (Dialogs dialogs = new Dialogs().Press("OK"))
+				{
+					m_form.Close();
+				}
 				m_form.Dispose();
 			}
 			Directory.Delete(m_temp, true);
