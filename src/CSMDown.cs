@@ -1642,7 +1642,7 @@ namespace CSMDown
 
 			if(testUri != null)
 			{
-				if(testUri.IsAbsoluteUri == true)
+				if(testUri.IsAbsoluteUri == true && testUri.IsFile == false)
 				{
 					return href;
 				}

@@ -43,8 +43,8 @@ namespace CSMDown.Tests
 		[Fact]
 		public void StartSavesTheLargeImagesOfBothLevelsAndDeletesTheSmallOne()
 		{
-			m_site.Page("index.html", "<a href='sub/page2.html'>2</a><img src='big1.png'><img src='small.png'>");
-			m_site.Page("sub/page2.html", "<img src='big2.png'>");
+			m_site.Page("index.html", "<a href='/sub/page2.html'>2</a><img src='big1.png'><img src='small.png'>");
+			m_site.Page("sub/page2.html", "<img src='/sub/big2.png'>");
 			m_site.Image("big1.png", 400, 300);
 			m_site.Image("small.png", 50, 50);
 			m_site.Image("sub/big2.png", 400, 300);
