@@ -116,17 +116,34 @@ namespace CSMDown
 		}
         private bool SaveSettingXML(string fileName)
         {
-            FileStream fs = new FileStream(fileName, FileMode.Create);
+            FileStream fs = null;
+            try
+            {
+                fs = new FileStream(fileName, FileMode.Create);
+            }
+            catch (Exception)
+            {
+            }
             if (fs == null)
             {
                 MessageBox.Show("ファイルを開けませんでした。");
                 return false;
             }
-            CSMDownSetting setting = TakeInSettings();
-            XmlSerializer serializer = new XmlSerializer(typeof(CSMDownSetting));
+            try
+            {
+                CSMDownSetting setting = TakeInSettings();
+                XmlSerializer serializer = new XmlSerializer(typeof(CSMDownSetting));
 
-            serializer.Serialize(fs, setting);
-            fs.Close();
+                serializer.Serialize(fs, setting);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+            finally
+            {
+                fs.Close();
+            }
             return true;
         }
         private CSMDownSetting LoadSettingXML(string fileName)
@@ -134,17 +151,31 @@ namespace CSMDown
             if (!File.Exists(fileName)) return null;
             XmlSerializer serializer = new XmlSerializer(typeof(CSMDownSetting));
 
-            FileStream fs = new FileStream(fileName, FileMode.Open);
+            FileStream fs = null;
+            try
+            {
+                fs = new FileStream(fileName, FileMode.Open, FileAccess.Read);
 
-            XmlReaderSettings readerSettings = new XmlReaderSettings();
-            readerSettings.DtdProcessing = DtdProcessing.Prohibit;
-            readerSettings.XmlResolver = null;
-            XmlReader reader = XmlReader.Create(fs, readerSettings);
+                XmlReaderSettings readerSettings = new XmlReaderSettings();
+                readerSettings.DtdProcessing = DtdProcessing.Prohibit;
+                readerSettings.XmlResolver = null;
+                XmlReader reader = XmlReader.Create(fs, readerSettings);
 
-            CSMDownSetting setting = (CSMDownSetting)serializer.Deserialize(reader);
-            reader.Close();
-            fs.Close();
-            return setting;
+                CSMDownSetting setting = (CSMDownSetting)serializer.Deserialize(reader);
+                reader.Close();
+                return setting;
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+            finally
+            {
+                if (fs != null)
+                {
+                    fs.Close();
+                }
+            }
         }
 		private CSMDownSetting TakeInSettings()
 		{
@@ -756,7 +787,7 @@ namespace CSMDown
                             }
                             else
                             {
-                                if (highPriorityPathTextBox.Text.Length > 0 && strURL.StartsWith(highPriorityPathTextBox.Text))
+                                if (highPriorityPathTextBox.Text.Length > 0 && ((string)URLArray[i]).StartsWith(highPriorityPathTextBox.Text))
                                 {
                                     continue;
                                 }

@@ -213,6 +213,7 @@ namespace CSMDown.Tests
 		public void PriorityPathIsFollowedFirstAndAloneWithPriorityOnly()
 		{
 			m_site.Page("index.html", "<a href='b/page.html'>b</a><a href='a/page.html'>a</a>");
+			m_site.Page("a/index.html", "<a href='../b/page.html'>b</a><a href='page.html'>a</a>");
 			m_site.Page("a/page.html", "<img src='pa.png'>");
 			m_site.Page("b/page.html", "<img src='pb.png'>");
 			m_site.Image("a/pa.png", 400, 300);
@@ -226,9 +227,12 @@ namespace CSMDown.Tests
 			Get<CheckBox>("priorityOnlyCheckBox").Checked = false;
 			string both = NewFolder();
 			string status = Crawl(m_site.Root + "index.html", both);
+			string inside = NewFolder();
+			Crawl(m_site.Root + "a/index.html", inside);
 
 			Assert.Equal(new[] { "pa.png" }, Saved(only));
 			Assert.Equal(new[] { "pa.png", "pb.png" }, Saved(both));
+			Assert.Equal(new[] { "pa.png", "pb.png" }, Saved(inside));
 			Assert.True(status.IndexOf("ProcessURL : " + m_site.Root + "a/") < status.IndexOf("ProcessURL : " + m_site.Root + "b/"));
 		}
 

@@ -26,6 +26,11 @@ namespace CSMDown.Tests
 		[Fact]
 		public void LoadAppliesTheSettingXml()
 		{
+			File.WriteAllText(CSMDown.SETTING_XML, "<CSMDownSetting><RecursiveMax>abc</RecursiveMax></CSMDownSetting>");
+			Open();
+			Assert.Equal("0", Get<TextBox>("recursiveLevelTextBox").Text);
+			m_form.Close();
+
 			CSMDownSetting setting = new CSMDownSetting();
 			setting.URL = "http://127.0.0.1/start.html";
 			setting.DownloadPath = m_temp;
@@ -89,6 +94,21 @@ namespace CSMDown.Tests
 				menu.DropDownItems["設定読込ToolStripMenuItem"].PerformClick();
 			}
 
+			Assert.Equal("http://127.0.0.1/saved.html", Get<TextBox>("URLTextBox").Text);
+
+			string unwritable = Path.Combine(m_temp, "missing", "saved.xml");
+			using (Dialogs dialogs = new Dialogs().Press("Save", Dialogs.FileName(unwritable)).Press("OK").Press("OK"))
+			{
+				menu.DropDownItems["設定保存ToolStripMenuItem"].PerformClick();
+				Assert.Equal(new[] { "ファイルを開けませんでした。", "ファイルを保存できませんでした。" }, dialogs.Messages.Skip(1));
+			}
+			string broken = Path.Combine(m_temp, "broken.xml");
+			File.WriteAllText(broken, "<CSMDownSetting><URL>");
+			using (Dialogs dialogs = new Dialogs().Press("Open", Dialogs.FileName(broken)).Press("OK"))
+			{
+				menu.DropDownItems["設定読込ToolStripMenuItem"].PerformClick();
+				Assert.Equal(new[] { "読み込みに失敗しました。" }, dialogs.Messages.Skip(1));
+			}
 			Assert.Equal("http://127.0.0.1/saved.html", Get<TextBox>("URLTextBox").Text);
 		}
 

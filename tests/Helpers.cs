@@ -121,8 +121,8 @@ namespace CSMDown.Tests
 	{
 		public readonly List<string> Messages = new List<string>();
 		private readonly System.Windows.Forms.Timer m_timer = new System.Windows.Forms.Timer();
-		private string m_button;
-		private Action<Form> m_fill;
+		private readonly Queue<Tuple<string, Action<Form>>> m_answers = new Queue<Tuple<string, Action<Form>>>();
+		private Form m_answered;
 
 		public Dialogs()
 		{
@@ -131,12 +131,11 @@ namespace CSMDown.Tests
 		}
 
 		/// <summary>
-		/// button: 押すボタンの文字 (OK, Yes, No, Cancel, Save, Open)。fill: 押す前にウィンドウへ入力する
+		/// button: 押すボタンの文字 (OK, Yes, No, Cancel, Save, Open)。fill: 押す前にウィンドウへ入力する。続けて呼ぶと次のウィンドウに答える
 		/// </summary>
 		public Dialogs Press(string button, Action<Form> fill = null)
 		{
-			m_button = button;
-			m_fill = fill;
+			m_answers.Enqueue(Tuple.Create(button, fill));
 			m_timer.Start();
 			return this;
 		}
@@ -145,18 +144,23 @@ namespace CSMDown.Tests
 		{
 			foreach (Form dialog in Application.OpenForms.Cast<Form>().ToList())
 			{
-				if (!dialog.Modal || !dialog.Visible)
+				if (!dialog.Modal || !dialog.Visible || dialog == m_answered)
 				{
 					continue;
 				}
-				m_timer.Stop();
+				m_answered = dialog;
+				Tuple<string, Action<Form>> answer = m_answers.Dequeue();
+				if (m_answers.Count == 0)
+				{
+					m_timer.Stop();
+				}
 				FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 				Messages.Add(text != null ? (string)text.GetValue(dialog) : dialog.Text);
-				if (m_fill != null)
+				if (answer.Item2 != null)
 				{
-					m_fill(dialog);
+					answer.Item2(dialog);
 				}
-				Button button = dialog.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == m_button);
+				Button button = dialog.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == answer.Item1);
 				dialog.BeginInvoke((MethodInvoker)delegate { button.PerformClick(); });
 				return;
 			}
