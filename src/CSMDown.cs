@@ -779,8 +779,8 @@ namespace CSMDown
                         {
                             if (priorityCnt == 0)
                             {
-                                string ppp = highPriorityPathTextBox.Text.Trim();
-                                if (!((string)URLArray[i]).StartsWith(ppp))
+                                string priorityPath = highPriorityPathTextBox.Text.Trim();
+                                if (!((string)URLArray[i]).StartsWith(priorityPath))
                                 {
                                     continue;
                                 }
@@ -1449,10 +1449,10 @@ namespace CSMDown
 					{
 						if(highPriorityPathTextBox.Text.Length>0)
 						{
-							String ppp = highPriorityPathTextBox.Text;
+							String priorityPath = highPriorityPathTextBox.Text;
 							if(priorityOnlyCheckBox.Checked == true)
 							{
-								if(strImageURL.StartsWith(ppp)==false)
+								if(strImageURL.StartsWith(priorityPath)==false)
 								{
 									insertAlreadyAccessedURL(strImageURL, recursiveLevel);
 								}
