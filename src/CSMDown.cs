@@ -914,7 +914,7 @@ namespace CSMDown
             string returnvalue = "UTF-8";
 			if(mimeType == null) return returnvalue;
 
-			string mime = ((string)mimeType.Clone()).ToLower();
+			string mime = mimeType.ToLower();
 
 			idx = mime.IndexOf("charset");
 			if(idx == -1)
@@ -1602,7 +1602,7 @@ namespace CSMDown
 
 			int num = 0;
 
-			string newFileName = (string)pathName.Clone();
+			string newFileName = pathName;
 			while(File.Exists(newFileName))
 			{
 				FileInfo fi = null;
