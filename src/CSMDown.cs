@@ -1228,7 +1228,7 @@ namespace CSMDown
 			{
 				try
 				{
-					readBytes = responseStream.Read(readBuff, 0, 1024);
+					readBytes = responseStream.Read(readBuff, 0, readBuff.Length);
 				}
 				catch(System.Exception error)
 				{
