@@ -1224,24 +1224,41 @@ namespace CSMDown
 				// 書き込めなかったらあきらめる
 				return null;
 			}
-			while(true)
+			try
 			{
+				while(true)
+				{
+					try
+					{
+						readBytes = responseStream.Read(readBuff, 0, readBuff.Length);
+					}
+					catch(System.Exception error)
+					{
+						this.Invoke((MethodInvoker)delegate
+						{
+							this.statusTextBox.AppendText("Read from web failed.\r\n" + error.Message + "\r\n");
+						});
+						break;
+					}
+					if(readBytes <= 0) break;
+					fs.Write(readBuff, 0,readBytes);
+				}
+				fs.Close();
+			}
+			catch(System.Exception error)
+			{
+				this.Invoke((MethodInvoker)delegate
+				{
+					this.statusTextBox.AppendText("Write to file failed.\r\n" + error.Message + "\r\n");
+				});
 				try
 				{
-					readBytes = responseStream.Read(readBuff, 0, readBuff.Length);
+					fs.Close();	// 書けなかった残りを捨てて閉じる
 				}
-				catch(System.Exception error)
+				catch(System.Exception )
 				{
-					this.Invoke((MethodInvoker)delegate
-					{
-						this.statusTextBox.AppendText("Read from web failed.\r\n" + error.Message + "\r\n");
-					});
-					break;
 				}
-				if(readBytes <= 0) break;
-				fs.Write(readBuff, 0,readBytes);
 			}
-			fs.Close();
 			responseStream.Close();
 
 			res.Close();

@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -105,6 +106,10 @@ namespace CSMDown.Tests
 			Crawl(url, rename);
 			Get<RadioButton>("overwriteConflictFileNameRadioButton").Checked = true;
 			Crawl(url, overwrite);
+			// 書き込みに失敗しても (ディスクが一杯)、報告して処理を終える
+			string full = NewFolder();
+			Process.Start("ln", "-s /dev/full " + Path.Combine(full, "big.png")).WaitForExit();
+			Assert.Contains("Write to file failed.", Crawl(url, full));
 
 			Assert.Equal(new[] { "big.png" }, Saved(skip));
 			Assert.Equal("old", File.ReadAllText(Path.Combine(skip, "big.png")));
